@@ -38,9 +38,12 @@ namespace UVCleanAudit
                 // Duration is little-endian: byte 6 low, byte 7 high, e.g. 0x2C,0x01 gives 300.
                 Duration = (UInt16)(RecordBuffer[index + 7] << 8);
                 Duration += RecordBuffer[index + 6];
-                // The cast never throws, so a status byte above 5 yields an unnamed enum value
-                // rather than DataError.
+                // A status byte that names no RecordStatus throws too, and lands in the catch.
                 Status = (RecordStatus)RecordBuffer[index + 8];
+                if (!Enum.IsDefined(typeof(RecordStatus), Status))
+                {
+                    throw new ArgumentOutOfRangeException();
+                }
             }
             catch
             {

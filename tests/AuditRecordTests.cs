@@ -15,11 +15,12 @@ public class AuditRecordTests
     }
 
     [Theory]
-    [InlineData(13, 0)] // month 13
-    [InlineData(1, 1)] // buffer too short for the index
-    public void UnreadableDataGivesDataError(byte Month, int Index)
+    [InlineData(13, 2, 0)] // month 13
+    [InlineData(1, 2, 1)] // buffer too short for the index
+    [InlineData(1, 9, 0)] // status that names no RecordStatus
+    public void UnreadableDataGivesDataError(byte Month, byte Status, int Index)
     {
-        byte[] Packet = { 0, 0, 1, 1, Month, 1, 0x2C, 0x01, 2 };
+        byte[] Packet = { 0, 0, 1, 1, Month, 1, 0x2C, 0x01, Status };
         DateTime Before = DateTime.Now;
         AuditRecord Record = new AuditRecord(ref Packet, Index);
         Assert.InRange(Record.Timestamp, Before, DateTime.Now);
